@@ -588,6 +588,7 @@ namespace Tris
             if (moveTris == 5 && tris.tris_matrix[2, 1] == 2 && tris.tris_matrix[0, 0] == 2 &&
                 tris.tris_matrix[1, 1] == 1 && tris.tris_matrix[0, 1] == 1)
             {
+                result = true;
                 tris.tris_matrix[2, 0] = 2;
                 tris.lastRow = 2;
                 tris.lastCol = 0;
@@ -603,6 +604,7 @@ namespace Tris
             if (moveTris == 5 && tris.tris_matrix[2, 1] == 2 && tris.tris_matrix[0, 2] == 2 &&
                 tris.tris_matrix[1, 1] == 1 && tris.tris_matrix[0, 1] == 1)
             {
+                result = true;
                 tris.tris_matrix[2, 2] = 2;
                 tris.lastRow = 2;
                 tris.lastCol = 2;
@@ -1766,7 +1768,7 @@ namespace Tris
             if (keyData == (Keys.Control | Keys.K))
             {
                 skipIntroCB.Checked = !skipIntroCB.Checked;
-                if (skipIntroCB.Checked)
+                if (!skipIntroCB.Checked)
                 {
                 loadAndPlayClip("Intro attivata");
                 }
