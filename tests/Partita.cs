@@ -16,6 +16,7 @@ namespace Tris.Tests
     /// </summary>
     public class Partita : IDisposable
     {
+        private const string Voce = "[voce] ";
         private const BindingFlags Privato = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
         public readonly Form1 form;
@@ -129,8 +130,8 @@ namespace Tris.Tests
         {
             get
             {
-                return Scritto.Split('\n').Where(r => r.StartsWith("[voce] "))
-                    .Select(r => r.Substring(7).TrimEnd('\r')).ToList();
+                return Scritto.Split('\n').Where(r => r.StartsWith(Voce))
+                    .Select(r => r.Substring(Voce.Length).TrimEnd('\r')).ToList();
             }
         }
 
@@ -151,7 +152,7 @@ namespace Tris.Tests
         {
             uscita.riga = r =>
             {
-                if (r == "[voce] " + frase)
+                if (r == Voce + frase)
                     form.BeginInvoke(azione);
             };
         }
