@@ -146,14 +146,19 @@ namespace Tris.Tests
         }
 
         /// <summary>
-        /// Runs azione once the stand-in has spoken frase, as if a key arrived while it was heard.
+        /// Runs azione on the game's thread as if a key arrived while frase was heard. The stand-in
+        /// speaks at once, so its speaking thread is held here for a while, as the phrase would
+        /// last: the key then comes while the game waits in Speak, not in the instant before.
         /// </summary>
         public void AllaFrase(string frase, Action azione)
         {
             uscita.riga = r =>
             {
                 if (r == Voce + frase)
+                {
+                    System.Threading.Thread.Sleep(500);
                     form.BeginInvoke(azione);
+                }
             };
         }
 
