@@ -1719,7 +1719,10 @@ namespace Tris
                 return true;
             }
 
-            if (keyData == (Keys.Control | Keys.N))
+            // Ctrl+N is taken only on the player's turn or once the game is over. Taken during a
+            // move, the new game would run inside that move, which would then carry on over the
+            // new board.
+            if (keyData == (Keys.Control | Keys.N) && (userInputAllowed || isGameCompleted))
             {
                 try
                 {
@@ -1735,8 +1738,8 @@ namespace Tris
                 quitApp();
             }
 
-            // Everything below this check is ignored while input is locked. New game and quit
-            // above it stay available at all times.
+            // Everything below this check is ignored while input is locked. Quit above it stays
+            // available at all times.
             if (!userInputAllowed)
             {
                 SendKeys.Flush();
@@ -1892,7 +1895,8 @@ namespace Tris
 
         private void nuovoGiocoToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            newGame();
+            if (userInputAllowed || isGameCompleted)
+                newGame();
         }
 
         private void esciToolStripMenuItem_Click(object sender, EventArgs e)

@@ -164,7 +164,7 @@ namespace Tris.Tests
         }
 
         [Fact]
-        public void Games_AlternateWhoStarts()
+        public void Games_AlternateWhoStarts_AndCtrlNWaitsWhileThePCMoves()
         {
             using (Partita p = new Partita())
             {
@@ -175,6 +175,10 @@ namespace Tris.Tests
                 Assert.Equal("Mossa numero 2. Tocca a te", p.Detto.Last());
                 p.Tasto(Keys.Control | Keys.N);
                 Assert.Equal(".../.../...", p.Schema());
+                p.AllaFrase("Tocca al PC", () => p.Tasto(Keys.Control | Keys.N));
+                p.Clic(1, 1);
+                Assert.Equal(1, p.Conta('X'));
+                Assert.Equal(1, p.Conta('O'));
             }
         }
 
