@@ -2110,16 +2110,18 @@ namespace Tris
             loadAndPlayClip("Esci dal gioco");
             // The three keys written here are the ones the constructor reads back. Bool values are
             // written as True or False, which Boolean.Parse accepts.
-            using (StreamWriter wr = new StreamWriter(ConfigFileName))
+            // A file that cannot be opened, as in a folder that is not writable, loses the
+            // settings but not the exit.
+            try
             {
-                try
+                using (StreamWriter wr = new StreamWriter(ConfigFileName))
                 {
                     wr.WriteLine(INI_SILENT + "=" + silentCB.Checked.ToString());
                     wr.WriteLine(INI_SKIPINTRO + "=" + skipIntroCB.Checked.ToString());
                     wr.WriteLine(INI_LEVEL + "=" + livello.ToString());
                 }
-                catch { }
             }
+            catch { }
             // Exit ends the process right after saving, so nothing after quitApp in any caller
             // runs.
             Environment.Exit(0);

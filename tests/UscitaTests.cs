@@ -13,12 +13,21 @@ namespace Tris.Tests
     /// </summary>
     public class UscitaTests
     {
-        [Fact]
-        public void CtrlQ_SaysGoodbye_SavesTheSettingsBesideTheExe_AndEnds()
+        /// <summary>
+        /// A folder in the place of tris.ini cannot be written, as in a program folder that is
+        /// not writable: the settings are lost, but the program still ends.
+        /// </summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void CtrlQ_SaysGoodbye_SavesTheSettingsBesideTheExe_AndEnds(bool iniNonScrivibile)
         {
             string exe = typeof(Form1).Assembly.Location;
             string ini = Path.Combine(Path.GetDirectoryName(exe), "tris.ini");
-            File.WriteAllText(ini, "SKIPINTRO=True\nLEVEL=2\n");
+            if (iniNonScrivibile)
+                Directory.CreateDirectory(ini);
+            else
+                File.WriteAllText(ini, "SKIPINTRO=True\nLEVEL=2\n");
             ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + exe + "\"");
             info.UseShellExecute = false;
             info.RedirectStandardOutput = true;
@@ -39,13 +48,17 @@ namespace Tris.Tests
                     tris.WaitForExit();
                     Assert.Equal(0, tris.ExitCode);
                     Assert.Contains("[voce] Esci dal gioco", scritto());
-                    Assert.Equal(new[] { "SILENT=False", "SKIPINTRO=True", "LEVEL=2" }, File.ReadAllLines(ini));
+                    if (!iniNonScrivibile)
+                        Assert.Equal(new[] { "SILENT=False", "SKIPINTRO=True", "LEVEL=2" }, File.ReadAllLines(ini));
                 }
                 finally
                 {
                     if (!tris.HasExited)
                         tris.Kill();
-                    File.Delete(ini);
+                    if (iniNonScrivibile)
+                        Directory.Delete(ini);
+                    else
+                        File.Delete(ini);
                 }
             }
         }
