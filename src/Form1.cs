@@ -174,8 +174,9 @@ namespace Tris
                 silentCB.Enabled = false;
             }
             // With no Italian voice, speech is forced off and the checkbox is disabled. Ctrl+S
-            // then has no effect, because it checks Enabled.
-            if (synthVoice == "")
+            // then has no effect, because it checks Enabled. When the catch above has done so,
+            // the warning is not played a second time.
+            if (synthVoice == "" && silentCB.Enabled)
             {
                 playSound("italianSynthNeeded", 6800);
 
@@ -1631,11 +1632,10 @@ namespace Tris
             // The grid lines fall in the 3-pixel gaps between the 120-pixel cells placed at 0, 123
             // and 246. For example, the first line at 121 lies between cell ends 120 and 123, and
             // the second at 244 between 243 and 246.
-            using (Graphics graph = e.Graphics)
+            Graphics graph = e.Graphics;
+            // Create pen.
+            using (Pen blackPen = new Pen(Color.Black, 3))
             {
-                // Create pen.
-                Pen blackPen = new Pen(Color.Black, 3);
-
                 // Draw line to screen.
                 Point point1 = new Point(0, 121);
                 Point point2 = new Point(367, 121);
@@ -2000,12 +2000,15 @@ namespace Tris
         private void playSound(string audioType, int duration)
         {
             Application.DoEvents();
-            audio = new System.Media.SoundPlayer(Resources.ResourceManager.GetStream(audioType));
-            audio.Play();
+            using (Stream clip = Resources.ResourceManager.GetStream(audioType))
+            using (audio = new System.Media.SoundPlayer(clip))
+            {
+                audio.Play();
 
-            // SoundPlayer.Play returns at once. The sleep holds the caller for the clip length
-            // given by the caller, in milliseconds.
-            Thread.Sleep(duration);
+                // SoundPlayer.Play returns at once. The sleep holds the caller for the clip length
+                // given by the caller, in milliseconds.
+                Thread.Sleep(duration);
+            }
         }
         private void loadAndPlayClip(string resource)
         {
