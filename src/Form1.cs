@@ -24,7 +24,7 @@ namespace Tris
             public int posJ;
         }
 
-        #region "dichiaryzioni"
+        #region "dichiarazioni"
 
         private const string INI_SILENT = "SILENT";
         private const string INI_SKIPINTRO = "SKIPINTRO";
