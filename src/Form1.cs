@@ -58,7 +58,7 @@ namespace Tris
         /// When it reaches 10, all nine cells are used.
         /// </summary>
         private int moveTris = 0;
-        private int value = 0;
+        private int numeroPartite = 0;
         private int Vittoria = 0;
         private int currGioRow = 0;
         private int currGioCol = 0;
@@ -236,11 +236,11 @@ namespace Tris
             diritto = 0;
             moveTris = 0;
 
-            // value counts games across the session. Odd values give the first move to the player
-            // and even values to the PC, so starts alternate; the first game goes to the player.
-            value = value + 1;
+            // numeroPartite counts games across the session. Odd values give the first move to the
+            // player and even values to the PC, so starts alternate; the first game goes to the player.
+            numeroPartite = numeroPartite + 1;
 
-            diritto = (value % 2 == 0) ? pc : gio;
+            diritto = (numeroPartite % 2 == 0) ? pc : gio;
 
             if (diritto == 1)
             {
