@@ -242,7 +242,7 @@ namespace Tris
 
             diritto = (numeroPartite % 2 == 0) ? pc : gio;
 
-            if (diritto == 1)
+            if (diritto == gio)
             {
                 playGio();
             }
@@ -660,7 +660,7 @@ namespace Tris
                 // An occupied cell does not use up a move. This cancels the increment playGio
                 // makes when it gives the turn back.
                 moveTris = moveTris - 1;
-                canToGo = 1;
+                canToGo = gio;
 
                 Console.WriteLine("Errore, posizione occupata");
 
