@@ -332,28 +332,28 @@ namespace Tris
             if (tris.tris_matrix[0, 2] == 0)
             {
                 Apos[indexApos].posI = 0;
-                Apos[indexApos].posJ = (2);
+                Apos[indexApos].posJ = 2;
                 indexApos = indexApos + 1;
             }
 
             if (tris.tris_matrix[2, 0] == 0)
             {
-                Apos[indexApos].posI = (2);
+                Apos[indexApos].posI = 2;
                 Apos[indexApos].posJ = 0;
                 indexApos = indexApos + 1;
             }
 
             if (tris.tris_matrix[2, 2] == 0)
             {
-                Apos[indexApos].posI = (2);
-                Apos[indexApos].posJ = (2);
+                Apos[indexApos].posI = 2;
+                Apos[indexApos].posJ = 2;
                 indexApos = indexApos + 1;
             }
 
             if (tris.tris_matrix[0, 1] == 0)
             {
                 Apos[indexApos].posI = 0;
-                Apos[indexApos].posJ = (1);
+                Apos[indexApos].posJ = 1;
                 indexApos = indexApos + 1;
             }
 
@@ -367,14 +367,14 @@ namespace Tris
             if (tris.tris_matrix[1, 2] == 0)
             {
                 Apos[indexApos].posI = 1;
-                Apos[indexApos].posJ = (2);
+                Apos[indexApos].posJ = 2;
                 indexApos = indexApos + 1;
             }
 
             if (tris.tris_matrix[2, 1] == 0)
             {
-                Apos[indexApos].posI = (2);
-                Apos[indexApos].posJ = (1);
+                Apos[indexApos].posI = 2;
+                Apos[indexApos].posJ = 1;
                 indexApos = indexApos + 1;
             }
 
@@ -996,7 +996,7 @@ namespace Tris
                                             tris.tris_matrix[tris.lastRow, j] = 2;
                                             tris.lastCol = j;
 
-                                            Console.WriteLine("Il PC inserisce in " + (tris.lastRow) + "," + (j.ToString()));
+                                            Console.WriteLine("Il PC inserisce in " + tris.lastRow + "," + j.ToString());
 
                                             grafica_mostraSchema();
 
@@ -1232,7 +1232,7 @@ namespace Tris
                             tris.lastRow = i;
                             tris.lastCol = j;
 
-                            Console.WriteLine("Il PC ha inserito in " + i.ToString() + "," + (j).ToString());
+                            Console.WriteLine("Il PC ha inserito in " + i.ToString() + "," + j.ToString());
 
                             grafica_mostraSchema();
 
@@ -1257,7 +1257,7 @@ namespace Tris
                             tris.lastCol = j;
 
                             trovata = true;
-                            Console.WriteLine("Il PC ha inserito in " + (i).ToString() + "," + (j).ToString());
+                            Console.WriteLine("Il PC ha inserito in " + i.ToString() + "," + j.ToString());
 
                             grafica_mostraSchema();
 
@@ -1392,7 +1392,7 @@ namespace Tris
             {
                 if (tris.tris_matrix[0, 0] == 1 && tris.tris_matrix[2, 1] == 1)
                 {
-                    tris.tris_matrix[2, 0] = 2; ;
+                    tris.tris_matrix[2, 0] = 2;
                     tris.lastRow = 2;
                     tris.lastCol = 0;
 
