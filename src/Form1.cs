@@ -1935,7 +1935,7 @@ namespace Tris
         private void visualVersion()
         {
             Form vForm = new versionForm();
-            DialogResult d = vForm.ShowDialog();
+            vForm.ShowDialog();
         }
 
         /// <summary>
@@ -1970,7 +1970,7 @@ namespace Tris
         private void visualHelp()
         {
             Form helpForm = new messageForm(1);
-            DialogResult d = helpForm.ShowDialog();
+            helpForm.ShowDialog();
         }
 
         private void showError()
